@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Tapping : MonoBehaviour
+{
+    public bool canCapture;
+    public int swipeCounter;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class mirovia_cameraController : MonoBehaviour
+{
+    public bool titleScreenOn = true;
+}
