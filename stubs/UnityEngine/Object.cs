@@ -196,8 +196,9 @@ namespace UnityEngine
         }
     }
 
-    // Position is in world units; a child keeps its offset when its parent moves.
-    public class Transform : Component
+    // Position is in world units; a child keeps its offset when its parent moves. Enumerating a
+    // transform gives its children.
+    public class Transform : Component, IEnumerable
     {
         public Vector3 localPosition;
         public Quaternion rotation = Quaternion.identity;
@@ -223,6 +224,11 @@ namespace UnityEngine
             parentTransform = newParent;
             newParent?.children.Add(this);
             position = world;
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return children.GetEnumerator();
         }
     }
 }
