@@ -18,6 +18,9 @@ public class FollowHookRef : MonoBehaviour
         {
             myRef = FindObjectOfType<HookRef>();
         }
-        transform.position = myRef.transform.position;
+        if (myRef != null)
+        {
+            transform.position = myRef.transform.position;
+        }
     }
 }

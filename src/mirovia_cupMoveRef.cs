@@ -30,7 +30,8 @@ public class mirovia_cupMoveRef : MonoBehaviour
 
             // Follows only the drop's height; x and z keep their placed values. Nothing moves
             // while the score board is on.
-            transform.position = new Vector3(transform.position.x, myHoney.transform.position.y, transform.position.z);
+            if (myHoney != null)
+                transform.position = new Vector3(transform.position.x, myHoney.transform.position.y, transform.position.z);
         }
     }
 }

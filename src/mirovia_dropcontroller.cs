@@ -305,6 +305,15 @@ public class mirovia_dropcontroller : MonoBehaviour
             }
 	    
         }
+        else if (other.gameObject.tag == "Pickup")
+        {
+            // A pickup doubles the next landing's points. ResetBonus zeroes the multiplier after
+            // every landing, so it is set back to 2 here.
+            sfx.PickUpSFX();
+            Destroy(other.gameObject);
+            myStats.gotPickUp = true;
+            myStats.scoreToMultiply = 2;
+        }
     }
 
     public void OnCollisionEnter2D(Collision2D other)
