@@ -150,7 +150,7 @@ public static class GameScene
         camStart.transform.position = cam.transform.position;
 
         // Meta: what wakes once the game manager and the shop are active.
-        Make("GameProgress", screen.meta).AddComponent<GameProgress>();
+        shop.progress = Make("GameProgress", screen.meta).AddComponent<GameProgress>();
         ButtonManagerGame game = Make("ButtonManagerGame", screen.meta).AddComponent<ButtonManagerGame>();
         game.pauseMenuUI = stats.pauseMenuUI;
         game.cupSpawner = spawner;

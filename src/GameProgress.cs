@@ -16,8 +16,8 @@ public class GameProgress : MonoBehaviour
     /// <summary>
     /// Upgrade prices by level: the fifth upgrade costs 1000 XP.
     /// </summary>
-    int[] gameProgressCost = new int[] { 100, 300, 500, 700, 1000 };
-    string[] gameProgressInfo = new string[] { "Naruto", "Black Cup", "Tapping", "Blue Cup", "Red Cup" };
+    public int[] gameProgressCost = new int[] { 100, 300, 500, 700, 1000 };
+    public string[] gameProgressInfo = new string[] { "Naruto", "Black Cup", "Tapping", "Blue Cup", "Red Cup" };
     string[] gameProgressDesc = new string[] { "Pick up (x2)", "+2 bowl, it moves!", "Tap to add force during flight", "+3 bowl, elevator!", "+4 bowl, why so small?" };
     int[] skinCost = new int[] { 0, 20, 40, 60, 80 };
     string[] skinName = new string[] { "egg", "kappamaki", "tekamaki", "cucumber", "kiwi" };
