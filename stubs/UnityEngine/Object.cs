@@ -72,8 +72,7 @@ namespace UnityEngine
             var go = new GameObject(original.name) { tag = original.tag, activeSelf = original.activeSelf };
             map[original] = go;
             map[original.transform] = go.transform;
-            go.transform.parentTransform = parent;
-            parent?.children.Add(go.transform);
+            go.transform.SetParent(parent);
             go.transform.localPosition = original.transform.localPosition;
             go.transform.rotation = original.transform.rotation;
             foreach (Component c in original.components)
