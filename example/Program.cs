@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// <summary>
 /// The start: loads the scene, then plays Unity's host from typed commands, one a line, until the
 /// input ends. Every command also runs one frame. Everything the scripts log, and each sound that
-/// plays, is printed.
+/// plays or stops, is printed.
 /// </summary>
 public static class Program
 {

@@ -1,6 +1,7 @@
 // Stand-in for Unity's built-in components, not Unity itself. Physics is not simulated and nothing
 // is drawn or heard: each holds the state the scripts set, and the host reports contacts.
-// AudioSource.Play writes the object's name to the output, so a run shows which sound played.
+// AudioSource.Play writes the object's name to the output, and Stop the name and "stops", so a run
+// shows which sound played and which stopped.
 using System;
 using System.Collections.Generic;
 
@@ -96,6 +97,7 @@ namespace UnityEngine
         public void Stop()
         {
             isPlaying = false;
+            Debug.Log("[sound] " + gameObject.name + " stops");
         }
     }
 
