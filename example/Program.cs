@@ -197,7 +197,8 @@ public static class Program
         return null;
     }
 
-    // Each active Text as "name: text", and the names of the other active objects of the UI.
+    // Each active Text as "name: text", unless its colour alpha is 0, and the names of the other
+    // active objects of the UI.
     static void Show(Transform t, string indent)
     {
         if (!t.gameObject.activeInHierarchy)
@@ -205,7 +206,10 @@ public static class Program
             return;
         }
         Text text = t.gameObject.GetComponent<Text>();
-        Console.WriteLine(indent + t.gameObject.name + (text != null ? ": " + text.text : ""));
+        if (text == null || text.color.a > 0)
+        {
+            Console.WriteLine(indent + t.gameObject.name + (text != null ? ": " + text.text : ""));
+        }
         foreach (Transform child in t)
         {
             Show(child, indent + "  ");
