@@ -594,7 +594,7 @@ public class mirovia_HD_GameManager : MonoBehaviour
         Debug.Log("Respawning trigger Player");
         // Spawns at the hook's current pose. mirovia_tea moves the hook to its reference point
         // before calling this.
-        Instantiate(honeyDrop, myHook.transform.position, myHook.transform.rotation);
+        honeyDrop = Instantiate(honeyDrop, myHook.transform.position, myHook.transform.rotation);
         honeyDrop.GetComponent<SpringJoint2D>().connectedBody = myHook.myRB;
         // Set this here so that only one player can be spawned per build. Or at least deactivates the point counter
         playerDead = false;

@@ -8,9 +8,9 @@ public class mirovia_hookController : MonoBehaviour
     public Rigidbody2D myRB;
 
     // Use this for initialization
-    void Start()
+    void Awake()
     {
-        // Set in Start, so it is null until Start has run.
+        // Set in Awake, so a drop spawned in the frame the level turns on is joined to the hook.
         myRB = GetComponent<Rigidbody2D>();
     }
 

@@ -24,6 +24,7 @@ public class GameplayTests : Play
         Assert.True(drop.GetComponent<TrailRenderer>().enabled);
         Assert.Equal(0.1f, drop.GetComponent<CircleCollider2D>().radius);
         Assert.True(drop.GetComponent<SpringJoint2D>().enabled);
+        Assert.Same(Find<mirovia_hookController>().myRB, drop.GetComponent<SpringJoint2D>().connectedBody);
         Assert.True(drop.isImune);
 
         Run("wait 0.2");
