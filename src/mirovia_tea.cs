@@ -63,7 +63,7 @@ public class mirovia_tea : MonoBehaviour
         theHoney = FindObjectOfType<mirovia_dropcontroller>();
         myStats = FindObjectOfType<mirovia_HD_GameManager>();
         mySpawner = FindObjectOfType<mirovia_cupSpawner>();
-        myCupMovement = FindObjectOfType<CupMovement>();
+        myCupMovement = myCup.GetComponent<CupMovement>();
         sfx = FindObjectOfType<AudioManager>();
         fbPos = FindObjectOfType<FollowHookRef>();
 
@@ -143,8 +143,8 @@ public class mirovia_tea : MonoBehaviour
             //Adds the bonuses if any to the score        
             // Gets info about the bowl's given bonus, stores info into the script, 
 
-            mirovia_HD_cup pointAdd = FindObjectOfType<mirovia_HD_cup>().GetComponent<mirovia_HD_cup>();
-            // Cup points come from whichever mirovia_HD_cup FindObjectOfType returns.
+            mirovia_HD_cup pointAdd = myCup.GetComponent<mirovia_HD_cup>();
+            // Cup points come from the landed cup.
             int normBowl = pointAdd.pointToAdd;
 
             // The bonus from the drop.

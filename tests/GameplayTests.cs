@@ -89,6 +89,21 @@ public class GameplayTests : Play
     }
 
     [Fact]
+    public void ALandingScoresAndStopsTheCupItLandsInWhileANewerCupIsThere()
+    {
+        StartRun();
+        GameObject tea = Host.objects.Find(go => go.name == "Tea" && go.activeInHierarchy);
+        GameObject newer = UnityEngine.Object.Instantiate(Find<mirovia_cupSpawner>().cup2, new Vector3(1, 1, 0), Quaternion.identity);
+        Run("wait 0.02");
+
+        Host.Contact(Drop().gameObject, tea, "Enter");
+        Assert.Equal(1, Find<mirovia_HD_GameManager>().score);
+        Assert.False(tea.GetComponent<mirovia_tea>().myCup.GetComponent<CupMovement>().isMoving);
+        Assert.True(newer.GetComponent<CupMovement>().isMoving);
+        Assert.True(Shown("LandingFX"));
+    }
+
+    [Fact]
     public void AHeldDropDoesNotLand()
     {
         StartRun();
