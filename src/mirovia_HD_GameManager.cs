@@ -520,7 +520,7 @@ public class mirovia_HD_GameManager : MonoBehaviour
         // Clears both this count and the wall's running bounce count. The wall rebuilds scoreToAdd
         // from bonusToAdd on its next hit, so both must be zeroed together.
         scoreToAdd = 0;
-        scoreToMultiply = 0;
+        scoreToMultiply = 2;
         myWall.bonusToAdd = 0;
         gotPickUp = false;
     }

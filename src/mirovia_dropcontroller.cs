@@ -307,12 +307,10 @@ public class mirovia_dropcontroller : MonoBehaviour
         }
         else if (other.gameObject.tag == "Pickup")
         {
-            // A pickup doubles the next landing's points. ResetBonus zeroes the multiplier after
-            // every landing, so it is set back to 2 here.
+            // A pickup doubles the next landing's points.
             sfx.PickUpSFX();
             Destroy(other.gameObject);
             myStats.gotPickUp = true;
-            myStats.scoreToMultiply = 2;
         }
     }
 

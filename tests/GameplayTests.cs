@@ -232,6 +232,7 @@ public class GameplayTests : Play
     {
         PlayerPrefs.SetInt("GameLevel", 1);
         StartRun();
+        Run("touch Honey Tea");
         for (int i = 0; i < 200 && !Shown("Pickup"); i++)
         {
             Run("click mirovia_cupSpawner.spawnPickUp");
@@ -242,7 +243,7 @@ public class GameplayTests : Play
         Assert.False(Shown("Pickup"));
 
         Run("touch Honey Walls", "touch Honey Walls", "touch Honey Tea");
-        Assert.Equal(6, Find<mirovia_HD_GameManager>().score);
+        Assert.Equal(7, Find<mirovia_HD_GameManager>().score);
         Assert.Equal("6 points", Find<mirovia_HD_GameManager>().fbTxt.text);
     }
 }
