@@ -76,7 +76,7 @@ public class mirovia_dropcontroller : MonoBehaviour
 
         tap = FindObjectOfType<Tapping>();
 
-        myCollider = FindObjectOfType<CircleCollider2D>();
+        myCollider = GetComponent<CircleCollider2D>();
         myStats = FindObjectOfType<mirovia_HD_GameManager>();
         mySoup = FindObjectOfType<mirovia_tea>();
 
@@ -114,7 +114,7 @@ public class mirovia_dropcontroller : MonoBehaviour
 
         if (visible == false)
         {
-            if(alpha >= 255)
+            if(alpha >= 1)
             {
                 visible = true;
             }
