@@ -174,6 +174,7 @@ public class mirovia_HD_GameManager : MonoBehaviour
         UpdateHUDLives();
         score = 0;
         previousScore = 0;
+        highScoreBeaten = false;
         bowlCounter = 0;
         previousBowl = 0;
 

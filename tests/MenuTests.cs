@@ -24,6 +24,7 @@ public class MenuTests : Play
         Assert.Equal(new Vector3(0, -3, 0), Find<mirovia_hookController>().transform.position);
         Assert.Equal(new Vector3(0, 0, -10), Find<Camera>().transform.position);
         Assert.Equal(0, stats.score);
+        Assert.False(stats.highScoreBeaten);
         Assert.Equal(3, stats.lives);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Shown("PauseMenu"));
