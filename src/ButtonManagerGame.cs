@@ -40,7 +40,7 @@ public class ButtonManagerGame : MonoBehaviour
         {
             // Submits the stored best score on start so the leaderboard catches up with scores
             // saved offline.
-            GameServices.ReportScore(PlayerPrefs.GetInt("HighScore"), "BestScore", null);
+            GameServices.ReportScore(PlayerPrefs.GetInt("HighScore"), EM_GameServicesConstants.Leaderboard_BestScore, null);
         }
     }
 
@@ -68,10 +68,10 @@ public class ButtonManagerGame : MonoBehaviour
             Destroy(bowlEm);
         }
 
-        GameObject[] curryObj = GameObject.FindGameObjectsWithTag("Honey");
-        foreach (GameObject curryEm in curryObj)
+        GameObject[] honeyObj = GameObject.FindGameObjectsWithTag("Honey");
+        foreach (GameObject honeyEm in honeyObj)
         {
-            Destroy(curryEm);
+            Destroy(honeyEm);
         }
 
         GameObject[] pickupObj = GameObject.FindGameObjectsWithTag("Pickup");
@@ -234,7 +234,7 @@ public class ButtonManagerGame : MonoBehaviour
         //show leaderboard UI
         if (GameServices.IsInitialized())
         {
-            GameServices.ReportScore(PlayerPrefs.GetInt("HighScore"), "BestScore", null);
+            GameServices.ReportScore(PlayerPrefs.GetInt("HighScore"), EM_GameServicesConstants.Leaderboard_BestScore, null);
             GameServices.ShowLeaderboardUI();
         }
         else
