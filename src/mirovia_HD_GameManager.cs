@@ -343,9 +343,9 @@ public class mirovia_HD_GameManager : MonoBehaviour
         {
             // Points gained since the last check. For example, score 12 with previousScore 7 adds
             // 5 to TotalPoints.
-            int x = score - previousScore;
+            int pointsGained = score - previousScore;
             // Update the totalPoints in playerPref by adding the difference to the stored total
-            PlayerPrefs.SetInt("TotalPoints", PlayerPrefs.GetInt("TotalPoints") + x);
+            PlayerPrefs.SetInt("TotalPoints", PlayerPrefs.GetInt("TotalPoints") + pointsGained);
 
             // update the totalPoints UI.
             totalPoints.text = PlayerPrefs.GetInt("TotalPoints") + " Total Score";
@@ -492,7 +492,6 @@ public class mirovia_HD_GameManager : MonoBehaviour
 
             // Starts the timer in Update that empties fbTxt after eraseTime.
             eraseStart = true;
-            passValue = 0;
             // Zeroing here means a bonus is paid at most once per landing.
             ResetBonus();
         }
@@ -509,7 +508,6 @@ public class mirovia_HD_GameManager : MonoBehaviour
             // Show bonus added to score feedback
             fbTxt.text = (scoreToAdd + bowlBonus).ToString() + " points";
             eraseStart = true;
-            passValue = 0;
             ResetBonus();
         }
 
@@ -566,14 +564,13 @@ public class mirovia_HD_GameManager : MonoBehaviour
         if (!maxLvlAll)
         {
             // Experience is score minus cups landed. For example, score 40 with 6 cups gives 34.
-            int x = score - bowlCounter;
-            xpToSpend = xpToSpend + x;
+            int xpEarned = score - bowlCounter;
+            xpToSpend = xpToSpend + xpEarned;
 
             // Show the exprience earned and add to globalxp total to spend
-            xpSbText.text = "XP earned: " + (x).ToString();
+            xpSbText.text = "XP earned: " + xpEarned.ToString();
             // Stored so that Awake loads it next run.
             PlayerPrefs.SetInt("TotalXpToSpend", xpToSpend);
-            x = 0;
         }
         else
         {
