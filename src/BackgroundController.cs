@@ -20,7 +20,7 @@ public class BackgroundController : MonoBehaviour
         var skyOffset = skyMaterial.mainTextureOffset;
         // Dividing by 8 slows the scroll: a camera at y = 16 gives an offset of 2, which wraps if
         // the texture repeats.
-        skyOffset.y = (cam.transform.position.y)/8;
+        skyOffset.y = cam.transform.position.y / 8;
         skyMaterial.mainTextureOffset = skyOffset;
     }
 }

@@ -99,7 +99,7 @@ public class mirovia_tea : MonoBehaviour
             destroyTimer = destroyTimer - Time.deltaTime;
 
             // Destroy the Cup after a timer
-            if ((destroyTimer <= 0))
+            if (destroyTimer <= 0)
             {
                 Debug.Log("Cup Destroyed");
                 Destroy(myCup);
@@ -120,7 +120,7 @@ public class mirovia_tea : MonoBehaviour
     {
         // A landing counts only for an object tagged "Honey" while the drop is not immune.
         // theHoney must already be set for this check.
-        if ((other.gameObject.tag == "Honey") && !(theHoney.isImune))
+        if (other.gameObject.tag == "Honey" && !theHoney.isImune)
         {
             // What happens when the player lands on the drop zone
 
@@ -155,10 +155,10 @@ public class mirovia_tea : MonoBehaviour
             myStats.AddScore(normBowl + bonusAdd);
 
             // Making a new spawn area above this cup: its y plus half the spawner's height plus an additional distance.
-            float offset = (((gameObject.transform.position.y + (mySpawner.size.y / 2)) + (aditionalDist)));
+            float offset = transform.position.y + mySpawner.size.y / 2 + aditionalDist;
             // For example, cup at y 4, spawner size.y 3 and aditionalDist 0.7 give a center y of 4
             // + 1.5 + 0.7 = 6.2.
-            mySpawner.center = new Vector3(mySpawner.transform.position.x, (offset), mySpawner.transform.position.z);
+            mySpawner.center = new Vector3(mySpawner.transform.position.x, offset, mySpawner.transform.position.z);
 
             Debug.Log("Spawner Up");
 
