@@ -1,4 +1,4 @@
-// Stand-ins for EasyMobile types that the first commit's files name but never use: empty.
+// Stand-ins for EasyMobile types that the scripts in src/ name but never use: empty.
 namespace EasyMobile
 {
     public class AnimatedClip

@@ -1,4 +1,4 @@
-// Stand-ins for Google Play services types that the first commit's files name but never use: empty.
+// Stand-ins for Google Play services types that the scripts in src/ name but never use: empty.
 namespace Com.Google.Android.Gms.Common.Api
 {
     public class Status
